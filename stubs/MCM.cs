@@ -21,6 +21,18 @@ namespace MCM.Abstractions.Attributes
 namespace MCM.Abstractions.Attributes.v2
 {
     [AttributeUsage(AttributeTargets.Property)]
+    public sealed class SettingPropertyBoolAttribute : Attribute
+    {
+        public SettingPropertyBoolAttribute(string displayName)
+        {
+        }
+
+        public int Order { get; set; }
+        public bool RequireRestart { get; set; }
+        public string HintText { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Property)]
     public sealed class SettingPropertyFloatingIntegerAttribute : Attribute
     {
         public SettingPropertyFloatingIntegerAttribute(string displayName, float minValue, float maxValue, string valueFormat)

@@ -80,7 +80,7 @@ namespace KnockEmDown.Settings
         /// When true, Logic rejects every hit except those the player's agent lands on someone
         /// else, for both knock down and dismount.
         /// </summary>
-        [SettingPropertyFloatingInteger("{=KED_bYoL14}Player only", 0, 1, "0 %", Order = 0, RequireRestart = false, HintText = "{=KED_12Qb2p}Only the player is allowed to knock down enemies")]
+        [SettingPropertyBool("{=KED_bYoL14}Player only", Order = 0, RequireRestart = false, HintText = "{=KED_12Qb2p}Only the player is allowed to knock down enemies")]
         [SettingPropertyGroup(groupKnockDownChances + "/{=KED_ErnbbQ}General", GroupOrder = 1)]
         public bool PlayerOnly { get; set; } = false;
 

@@ -8,42 +8,44 @@ namespace KnockEmDown.Utils
     class Helper
     {
         public static KnockEmDownSettings settings;
+        // One generator for every roll: generators created within the same clock tick would repeat the same roll.
+        private static readonly Random randNum = new Random();
         /// <summary>
         /// Builds the startup text from this module's SubModule.xml; the Bannerlord part stays
         /// empty unless a DependedModule with Id Native is listed.
         /// </summary>
         public static string GetModName()
         {
-            var xmlReader = XmlReader.Create($"../../Modules/{settings.FolderName}/SubModule.xml");
-            xmlReader.ReadToFollowing("Name");
-            xmlReader.MoveToFirstAttribute();
-            string modName = xmlReader.Value;
-            xmlReader.ReadToFollowing("Version");
-            xmlReader.MoveToFirstAttribute();
-            string version = xmlReader.Value;
-
-            string bannerlordVersion = "";
-            while (xmlReader.Read())
+            using (var xmlReader = XmlReader.Create($"../../Modules/{settings.FolderName}/SubModule.xml"))
             {
-                if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "DependedModule")
+                xmlReader.ReadToFollowing("Name");
+                xmlReader.MoveToFirstAttribute();
+                string modName = xmlReader.Value;
+                xmlReader.ReadToFollowing("Version");
+                xmlReader.MoveToFirstAttribute();
+                string version = xmlReader.Value;
+
+                string bannerlordVersion = "";
+                while (xmlReader.Read())
                 {
-                    if (xmlReader.HasAttributes)
+                    if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "DependedModule")
                     {
-                        if (xmlReader.GetAttribute("Id") == "Native")
-                            bannerlordVersion = xmlReader.GetAttribute("DependentVersion");
+                        if (xmlReader.HasAttributes)
+                        {
+                            if (xmlReader.GetAttribute("Id") == "Native")
+                                bannerlordVersion = xmlReader.GetAttribute("DependentVersion");
+                        }
                     }
                 }
+                return modName + " " + version + " for Bannerlord " + bannerlordVersion;
             }
-            return modName + " " + version + " for Bannerlord " + bannerlordVersion;
         }
 
         public static bool IsChanceGranted(float probability)
         {
-            // Without this, 0 would become 1 below and a roll of 1 would still pass.
             if (probability <= 0f) return false;
-            // 1f becomes 101 and 0.5f becomes 51, compared against a roll from 1 to 100.
-            probability = probability*100+1; // to be sure probability of 1f means 100%
-            Random randNum = new Random();
+            // 1f becomes 100 and 0.5f becomes 50, compared against a roll from 1 to 100.
+            probability = (float)Math.Round(probability*100); // whole percents, as the settings page shows them
             int numGen = randNum.Next(1, 101); // from 1 to 100, both included
             if (numGen <= probability) return true;
             return false;
