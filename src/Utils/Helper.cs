@@ -9,7 +9,7 @@ namespace KnockEmDown.Utils
     {
         public static KnockEmDownSettings settings;
         // One generator for every roll: generators created within the same clock tick would repeat the same roll.
-        private static readonly Random randNum = new Random();
+        private static readonly Random random = new Random();
         /// <summary>
         /// Builds the startup text from this module's SubModule.xml; the Bannerlord part stays
         /// empty unless a DependedModule with Id Native is listed.
@@ -46,8 +46,8 @@ namespace KnockEmDown.Utils
             if (probability <= 0f) return false;
             // 1f becomes 100 and 0.5f becomes 50, compared against a roll from 1 to 100.
             probability = (float)Math.Round(probability*100); // whole percents, as the settings page shows them
-            int numGen = randNum.Next(1, 101); // from 1 to 100, both included
-            if (numGen <= probability) return true;
+            int roll = random.Next(1, 101); // from 1 to 100, both included
+            if (roll <= probability) return true;
             return false;
         }
     }
