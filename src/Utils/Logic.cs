@@ -30,7 +30,7 @@ namespace KnockEmDown.Utils
                 // A missing weapon is taken as a kick, which returns before WeaponClass is read.
                 if (attackerWeapon is null) // kick
                 {
-                    probability = collisionData.IsAlternativeAttack ? Helper.settings.ChanceKick : Helper.settings.ChanceKick;
+                    probability = Helper.settings.ChanceKick;
                     return Helper.IsChanceGranted(probability);
                 }
             }
