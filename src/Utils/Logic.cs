@@ -97,7 +97,7 @@ namespace KnockEmDown.Utils
             {
                 probability = Helper.settings.ChanceThrowingAxe;
             }
-            else if (weaponClass == WeaponClass.ThrowingKnife) // throwing knive
+            else if (weaponClass == WeaponClass.ThrowingKnife) // throwing knife
             {
                 probability = Helper.settings.ChanceThrowingKnife;
             }
